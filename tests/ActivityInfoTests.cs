@@ -69,17 +69,19 @@ namespace Flowchart.Tests
         }
 
         [Fact]
-        public void LoadDropsMissingFoldersSkipsMatchingFileNamesAndKeepsTheFirstBaseName()
+        public void LoadDropsMissingFoldersAndNativeDllsSkipsMatchingFileNamesAndKeepsTheFirstBaseName()
         {
             String calc = Copy("Calc", "Calc.dll");
             Copy("UserCalc", "UserCalc.dll");
             Copy("Calc", "Copy.dll");
+            File.WriteAllText(Path.Combine(folder, "Anative.dll"), "not an assembly");
+            Copy("Wait", "Wait.dll");
 
             ActivityInfo info = new ActivityInfo();
             info.Load(Path.Combine(folder, "missing"), folder);
 
             Assert.Equal(new[] { folder }, info.LoadPath);
-            Assert.Equal(new[] { "Calc" }, info.ActivityList);
+            Assert.Equal(new[] { "Calc", "Wait" }, info.ActivityList);
             Assert.Equal(calc, ((IActivity)info.Items["Calc"]).Path);
         }
 

@@ -271,6 +271,18 @@ namespace Flowchart.Activity
                     {
                         MessageBox.Show(ns + "");
                     }
+                    catch (BadImageFormatException)
+                    {
+                        // A native DLL beside the steps holds no step and is passed over.
+                    }
+                    catch (FileLoadException fl)
+                    {
+                        MessageBox.Show(fl + "");
+                    }
+                    catch (ReflectionTypeLoadException rt)
+                    {
+                        MessageBox.Show(rt + "");
+                    }
 
                 }
             }
