@@ -243,12 +243,6 @@ namespace Flowchart.Activity
 
                                     imagePath.Add(a.BaseName, smallImageIndex);
 
-                                    StringList sl = new StringList();
-
-                                    sl.Add(a.BaseName);
-                                    sl.Add(a.Description);
-                                    sl.Add(a.Group);
-
                                     items.Add(a.BaseName, a);
                                 }
                             }
