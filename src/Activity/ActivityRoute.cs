@@ -69,7 +69,7 @@ namespace Flowchart.Activity
         }
 
         /// <summary>
-        /// Guid of Actovoty
+        /// Guid of Activity
         /// </summary>
         public Guid GUID
         {
